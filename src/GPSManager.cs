@@ -47,9 +47,8 @@ public class GPSManager : MonoBehaviour
 		AndroidJNI.AttachCurrentThread();
         gpsActivityJavaClass = new AndroidJavaClass("com.CalneDex.Speedometer.SpeedometerAct");
 		 
-		// Stores the raw quaternion z component, not an angle in degrees, and this is what the
-		// pointer returns to with no reading.
-		pointer_min = pointer.rotation.z; 
+		// The pointer's starting angle, which it returns to with no reading.
+		pointer_min = pointer.rotation.eulerAngles.z; 
 		Txt.text = "max " + ((int)PlayerPrefs.GetFloat("MaxSpeed")).ToString() + " km/h";
 		alert_time_counter = 0;
 		maxspeed_time_counter = 0;

@@ -1,0 +1,4 @@
+// Stand-in for Android's Bundle.
+package android.os;
+
+public class Bundle { }
