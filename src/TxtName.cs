@@ -68,12 +68,12 @@ public class TxtName : MonoBehaviour
 		curCamera = Camera.mainCamera;
 		
 		// Normalized box
-		menuAreaNormalized = new Rect (menuArea.x * Screen.width - menuArea.width * 0.5f,
-									menuArea.y * Screen.height - menuArea.height * 0.5f,
+		menuAreaNormalized = new Rect ((menuArea.x - menuArea.width * 0.5f) * Screen.width,
+									(menuArea.y - menuArea.height * 0.5f) * Screen.height,
 									menuArea.width * Screen.width,
 									menuArea.height * Screen.height);
 		
-		stringToEdit = PlayerPrefs.GetFloat("speedlimit").ToString();
+		stringToEdit = PlayerPrefs.GetFloat("speedlimit", 60).ToString();
 		float res = 0.0f;
 		if(float.TryParse(stringToEdit, out res))
 		{

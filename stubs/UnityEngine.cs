@@ -65,7 +65,8 @@ public static class GUI
 public static class PlayerPrefs
 {
 	static Dictionary<string, float> floats = new();
-	public static float GetFloat(string key) => floats.GetValueOrDefault(key);
+	public static float GetFloat(string key, float defaultValue = 0) => floats.GetValueOrDefault(key, defaultValue);
+	public static void DeleteAll() => floats.Clear();
 	public static void SetFloat(string key, float value) => floats[key] = value;
 }
 

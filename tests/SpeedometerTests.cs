@@ -10,8 +10,7 @@ public class SpeedometerTests
 
 	public SpeedometerTests()
 	{
-		PlayerPrefs.SetFloat("speedlimit", 0);
-		PlayerPrefs.SetFloat("MaxSpeed", 0);
+		PlayerPrefs.DeleteAll();
 		GUI.pressed = null;
 		Application.quit = false;
 		Console.SetOut(output);
@@ -63,7 +62,8 @@ public class SpeedometerTests
 	[Fact]
 	public void OverLimitAlert()
 	{
-		program.Start("60");
+		// First run: no limit stored or typed, so 60.
+		program.Start(null);
 		for (int second = 0; second < 91; second++)
 			Assert.Contains("alert on", program.Frame("70", 2));
 		Assert.Equal(2, Sounds("alert"));
