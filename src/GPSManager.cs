@@ -87,7 +87,6 @@ public class GPSManager : MonoBehaviour
 		// to its starting angle and shows 0.
 		if(speedMessage != "Unknown" && speedMessage != null && float.TryParse(speedMessage, out speed))
 		{
-			speed = float.Parse(speedMessage);
 			speedometer_value = speed;
 						
 			if (speedometer_value <= scale_max)
@@ -163,7 +162,7 @@ public class GPSManager : MonoBehaviour
 			rot.z = pointer_min;
 		}
 		
-		CurrentSpeedTxt.text = ((int)speedometer_value).ToString() + " km/h".ToString();
+		CurrentSpeedTxt.text = ((int)speedometer_value).ToString() + " km/h";
 		pointer.rotation = Quaternion.Euler(rot);
 	}	
 		 
