@@ -30,7 +30,7 @@ public class TxtName : MonoBehaviour
 		stringToEdit = GUI.TextField (txtArea2, stringToEdit);
 
 		// Back to menu
-		if (GUI.Button (new Rect(quitButton), "Quit"))
+		if (GUI.Button (quitButton, "Quit"))
 		{
 			StartCoroutine("ButtonAction", "quit");
 			

@@ -21,10 +21,7 @@ public class MonoBehaviour
 	}
 }
 
-public record struct Rect(float x, float y, float width, float height)
-{
-	public Rect(Rect source) : this(source.x, source.y, source.width, source.height) { }
-}
+public record struct Rect(float x, float y, float width, float height);
 
 public record struct Vector3(float x, float y, float z);
 
