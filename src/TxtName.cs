@@ -18,7 +18,7 @@ public class TxtName : MonoBehaviour
 	Camera  curCamera;
 	Rect    menuAreaNormalized;
 	
-	bool NameSaved;
+	bool LimitSaved;
  	void OnGUI ()
  	{
 		GUI.skin = menuSkin;
@@ -40,14 +40,14 @@ public class TxtName : MonoBehaviour
 		
 		if(GUI.GetNameOfFocusedControl() == "limit")
 		{
-			NameSaved = false;
+			LimitSaved = false;
 		}
 		
 		// Saves only when focus leaves the "limit" field, once per edit, so the stored limit is
 		// not rewritten on every GUI pass.
-		if(GUI.GetNameOfFocusedControl() == "" && NameSaved == false)
+		if(GUI.GetNameOfFocusedControl() == "" && LimitSaved == false)
 		{
-			NameSaved = true;
+			LimitSaved = true;
 			float res = 0.0f;
 			if(float.TryParse(stringToEdit, out res))
 			{
